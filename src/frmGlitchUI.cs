@@ -1793,10 +1793,10 @@ namespace glitchUI
 			if(this.cmbPresets.Text.Length>0)
 			{
 				int index=this._glitchSettingsCollection.FindByName(this.cmbPresets.Text);
+				this._glitchSettings.Name=this.cmbPresets.Text;
 				if(index==-1)
 				{
 					this.cmbPresets.Items.Add(this.cmbPresets.Text);
-					this._glitchSettings.Name=this.cmbPresets.Text;
 					// A clone is stored so later slider changes alter the working settings and not
 					// the saved preset.
 					this._glitchSettingsCollection.Add(this._glitchSettings.Clone());

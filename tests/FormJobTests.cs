@@ -186,6 +186,32 @@ namespace glitchUI.Tests
 		}
 
 		[Fact]
+		public void Save_UnderATypedExistingNameKeepsThatNameAcrossStarts()
+		{
+			using(frmGlitchUI form=Open())
+			{
+				SavePreset(form,"Soft",10);
+				form.Close();
+			}
+			using(frmGlitchUI form=Open())
+			{
+				// Typed into the box's text field, which selects no preset, unlike setting Text.
+				((Control)Field(Get<ComboBox>(form,"cmbPresets"),"textbox_ctrl")).Text="Soft";
+				Get<TrackBar>(form,"tbrfx_echo").Value=30;
+				Click(form,"btnSavePreset");
+				form.Close();
+			}
+			using(frmGlitchUI form=Open())
+			{
+				ComboBox presets=Get<ComboBox>(form,"cmbPresets");
+				Assert.Equal(new object[] { "Soft" },presets.Items.Cast<object>());
+				presets.SelectedIndex=0;
+				Assert.Equal(30,Get<TrackBar>(form,"tbrfx_echo").Value);
+				form.Close();
+			}
+		}
+
+		[Fact]
 		public void About_OpensItsDialog()
 		{
 			using(frmGlitchUI form=Open())
