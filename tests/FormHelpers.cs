@@ -64,6 +64,11 @@ namespace glitchUI.Tests
 			}
 		}
 
+		public static void WaitForRunEnd(Form form)
+		{
+			WaitFor(() => Get<Button>(form,"btnRun").Text=="Run glitch","the run to end");
+		}
+
 		/// <summary>
 		/// Writes a 16-bit mono PCM WAV file whose audio is the given number of bytes of a ramp.
 		/// </summary>

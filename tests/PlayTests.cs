@@ -43,7 +43,7 @@ namespace glitchUI.Tests
 			Get<TextBox>(_form,"tbFile").Text=_input;
 			Get<CheckBox>(_form,"cbAutoPlay").Checked=playWhenFinished;
 			Click(_form,"btnRun");
-			WaitFor(() => Get<Button>(_form,"btnRun").Text=="Run glitch","the run to end");
+			WaitForRunEnd(_form);
 		}
 
 		[Fact]

@@ -41,11 +41,6 @@ namespace glitchUI.Tests
 			get { return Get<Button>(_form,"btnRun"); }
 		}
 
-		void WaitForEnd()
-		{
-			WaitFor(() => Run.Text=="Run glitch","the run to end");
-		}
-
 		[Fact]
 		public void Run_ShowsTheToolsLinesWritesTheConfigAndKeepsTheSavedFile()
 		{
@@ -57,7 +52,7 @@ namespace glitchUI.Tests
 
 			Run.PerformClick();
 			Assert.Equal("Cancel",Run.Text);
-			WaitForEnd();
+			WaitForRunEnd(_form);
 
 			string[] lines=Output.Split(new[] { Environment.NewLine },StringSplitOptions.None);
 			Assert.Equal(Path.Combine(AppDir,"glitch.exe")+"  \""+_input+"\" -y -n16 -v100 -i2 -z1",lines[0].Replace('\\','/'));
@@ -95,7 +90,7 @@ namespace glitchUI.Tests
 		{
 			Get<TextBox>(_form,"tbFile").Text=_input;
 			Run.PerformClick();
-			WaitForEnd();
+			WaitForRunEnd(_form);
 
 			Assert.Contains("error: cannot read the input \""+_input+"\"",Output);
 			Assert.DoesNotContain("Saved: ",Output);
