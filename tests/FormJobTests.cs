@@ -151,6 +151,21 @@ namespace glitchUI.Tests
 			Click(form,"btnSavePreset");
 		}
 
+		/// <summary>
+		/// Opens the window again and checks the presets it lists and the first one's echo value.
+		/// </summary>
+		static void AssertPresetsAtNextStart(object[] names,int firstEcho)
+		{
+			using(frmGlitchUI form=Open())
+			{
+				ComboBox presets=Get<ComboBox>(form,"cmbPresets");
+				Assert.Equal(names,presets.Items.Cast<object>());
+				presets.SelectedIndex=0;
+				Assert.Equal(firstEcho,Get<TrackBar>(form,"tbrfx_echo").Value);
+				form.Close();
+			}
+		}
+
 		[Fact]
 		public void Presets_AreSavedOverwrittenSelectedDeletedAndKeptAcrossStarts()
 		{
@@ -175,14 +190,7 @@ namespace glitchUI.Tests
 				form.Close();
 			}
 
-			using(frmGlitchUI form=Open())
-			{
-				ComboBox presets=Get<ComboBox>(form,"cmbPresets");
-				Assert.Equal(new object[] { "Soft","Hard" },presets.Items.Cast<object>());
-				presets.SelectedIndex=0;
-				Assert.Equal(20,Get<TrackBar>(form,"tbrfx_echo").Value);
-				form.Close();
-			}
+			AssertPresetsAtNextStart(new object[] { "Soft","Hard" },20);
 		}
 
 		[Fact]
@@ -201,14 +209,7 @@ namespace glitchUI.Tests
 				Click(form,"btnSavePreset");
 				form.Close();
 			}
-			using(frmGlitchUI form=Open())
-			{
-				ComboBox presets=Get<ComboBox>(form,"cmbPresets");
-				Assert.Equal(new object[] { "Soft" },presets.Items.Cast<object>());
-				presets.SelectedIndex=0;
-				Assert.Equal(30,Get<TrackBar>(form,"tbrfx_echo").Value);
-				form.Close();
-			}
+			AssertPresetsAtNextStart(new object[] { "Soft" },30);
 		}
 
 		[Fact]
