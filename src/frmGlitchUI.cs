@@ -1437,10 +1437,11 @@ namespace glitchUI
 			// throw while loading.
 			if(File.Exists(_appDir+"\\Presets.bin"))
 			{
-				Stream stream=File.Open(_appDir+"\\Presets.bin",FileMode.Open);
-				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf=new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-				_glitchSettingsCollection=(GlitchSettingsCollection)bf.Deserialize(stream);
-				stream.Close();
+				using(Stream stream=File.Open(_appDir+"\\Presets.bin",FileMode.Open))
+				{
+					System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf=new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					_glitchSettingsCollection=(GlitchSettingsCollection)bf.Deserialize(stream);
+				}
 			}
 			
 			// Combo box items are added in collection order, so a combo index is also the preset
@@ -1473,10 +1474,9 @@ namespace glitchUI
 		private string LoadStringFromFile(string path)
 		{
 			Stream		stream = new FileStream(path, FileMode.Open, FileAccess.Read);
-			// The template is read as UTF-7 but the config is written with StreamWriter's default
-			// UTF-8, so characters the two encodings treat differently can change on the way
-			// through.
-			StreamReader	reader = new StreamReader(stream, System.Text.Encoding.UTF7);
+			// The template is read as UTF-8, the encoding StreamWriter writes the config in, so its
+			// characters reach the config unchanged.
+			StreamReader	reader = new StreamReader(stream, System.Text.Encoding.UTF8);
 
 			string		line;
 
