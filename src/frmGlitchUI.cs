@@ -390,7 +390,7 @@ namespace glitchUI
 			this.tbrWetDry.TickFrequency = 5;
 			this.tbrWetDry.TickStyle = System.Windows.Forms.TickStyle.Both;
 			this.tbrWetDry.Value = 100;
-			this.tbrWetDry.ValueChanged += new System.EventHandler(this.trackBar1_ValueChanged);
+			this.tbrWetDry.ValueChanged += new System.EventHandler(this.tbrWetDry_ValueChanged);
 			// 
 			// label3
 			// 
@@ -1591,7 +1591,7 @@ namespace glitchUI
 			SafeStringToFile(_appDir+"\\glitch.cfg",sb.ToString());
 		}
 
-		private void trackBar1_ValueChanged(object sender, System.EventArgs e)
+		private void tbrWetDry_ValueChanged(object sender, System.EventArgs e)
 		{
 			this._glitchSettings.WetDry=tbrWetDry.Value; 
 			this.lbWetDry.Text=tbrWetDry.Value.ToString();		
