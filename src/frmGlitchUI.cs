@@ -78,7 +78,7 @@ namespace glitchUI
 		private System.Windows.Forms.Label label13;
 		private System.Windows.Forms.Label lblfx_fucked_modulation;
 		private System.Windows.Forms.TrackBar tbrfx_fucked_modulation;
-		private System.Windows.Forms.Button tbnAllOff;
+		private System.Windows.Forms.Button btnAllOff;
 		private System.Windows.Forms.Button btnAllOn;
 		private System.Windows.Forms.Button button1;
 		private System.Windows.Forms.Button btnAbout;
@@ -207,7 +207,7 @@ namespace glitchUI
 			this.lblfx_fucked_modulation = new System.Windows.Forms.Label();
 			this.tbrfx_fucked_modulation = new System.Windows.Forms.TrackBar();
 			this.label13 = new System.Windows.Forms.Label();
-			this.tbnAllOff = new System.Windows.Forms.Button();
+			this.btnAllOff = new System.Windows.Forms.Button();
 			this.btnAllOn = new System.Windows.Forms.Button();
 			this.button1 = new System.Windows.Forms.Button();
 			this.btnAbout = new System.Windows.Forms.Button();
@@ -998,14 +998,14 @@ namespace glitchUI
 			this.label13.Text = "@#$%*! Modulation";
 			this.label13.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// tbnAllOff
+			// btnAllOff
 			// 
-			this.tbnAllOff.Location = new System.Drawing.Point(16, 304);
-			this.tbnAllOff.Name = "tbnAllOff";
-			this.tbnAllOff.Size = new System.Drawing.Size(48, 19);
-			this.tbnAllOff.TabIndex = 68;
-			this.tbnAllOff.Text = "All Off";
-			this.tbnAllOff.Click += new System.EventHandler(this.tbnAllOff_Click);
+			this.btnAllOff.Location = new System.Drawing.Point(16, 304);
+			this.btnAllOff.Name = "btnAllOff";
+			this.btnAllOff.Size = new System.Drawing.Size(48, 19);
+			this.btnAllOff.TabIndex = 68;
+			this.btnAllOff.Text = "All Off";
+			this.btnAllOff.Click += new System.EventHandler(this.btnAllOff_Click);
 			// 
 			// btnAllOn
 			// 
@@ -1199,7 +1199,7 @@ namespace glitchUI
 			this.Controls.Add(this.btnAbout);
 			this.Controls.Add(this.button1);
 			this.Controls.Add(this.btnAllOn);
-			this.Controls.Add(this.tbnAllOff);
+			this.Controls.Add(this.btnAllOff);
 			this.Controls.Add(this.lblfx_fucked_modulation);
 			this.Controls.Add(this.tbrfx_fucked_modulation);
 			this.Controls.Add(this.label13);
@@ -1708,7 +1708,7 @@ namespace glitchUI
 			this._glitchSettings.fx_fucked_modulation=this.tbrfx_fucked_modulation.Value;
 		}
 
-		private void tbnAllOff_Click(object sender, System.EventArgs e)
+		private void btnAllOff_Click(object sender, System.EventArgs e)
 		{
 			// Setting each slider fires its change handler, which updates both the label and the
 			// matching setting.

@@ -134,7 +134,7 @@ namespace glitchUI.Tests
 		{
 			using(frmGlitchUI form=Open())
 			{
-				Click(form,"tbnAllOff");
+				Click(form,"btnAllOff");
 				AssertEffects(form,v => v==0);
 				Click(form,"btnAllOn");
 				AssertEffects(form,v => v==100);
