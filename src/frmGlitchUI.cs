@@ -80,7 +80,7 @@ namespace glitchUI
 		private System.Windows.Forms.TrackBar tbrfx_fucked_modulation;
 		private System.Windows.Forms.Button btnAllOff;
 		private System.Windows.Forms.Button btnAllOn;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button btnRandom;
 		private System.Windows.Forms.Button btnAbout;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.TextBox tbPatternMask;
@@ -209,7 +209,7 @@ namespace glitchUI
 			this.label13 = new System.Windows.Forms.Label();
 			this.btnAllOff = new System.Windows.Forms.Button();
 			this.btnAllOn = new System.Windows.Forms.Button();
-			this.button1 = new System.Windows.Forms.Button();
+			this.btnRandom = new System.Windows.Forms.Button();
 			this.btnAbout = new System.Windows.Forms.Button();
 			this.label2 = new System.Windows.Forms.Label();
 			this.tbPatternMask = new System.Windows.Forms.TextBox();
@@ -1016,14 +1016,14 @@ namespace glitchUI
 			this.btnAllOn.Text = "All On";
 			this.btnAllOn.Click += new System.EventHandler(this.btnAllOn_Click);
 			// 
-			// button1
+			// btnRandom
 			// 
-			this.button1.Location = new System.Drawing.Point(16, 328);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(48, 19);
-			this.button1.TabIndex = 70;
-			this.button1.Text = "Rnd";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.btnRandom.Location = new System.Drawing.Point(16, 328);
+			this.btnRandom.Name = "btnRandom";
+			this.btnRandom.Size = new System.Drawing.Size(48, 19);
+			this.btnRandom.TabIndex = 70;
+			this.btnRandom.Text = "Rnd";
+			this.btnRandom.Click += new System.EventHandler(this.btnRandom_Click);
 			// 
 			// btnAbout
 			// 
@@ -1197,7 +1197,7 @@ namespace glitchUI
 			this.Controls.Add(this.tbPatternMask);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.btnAbout);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.btnRandom);
 			this.Controls.Add(this.btnAllOn);
 			this.Controls.Add(this.btnAllOff);
 			this.Controls.Add(this.lblfx_fucked_modulation);
@@ -1752,7 +1752,7 @@ namespace glitchUI
 			this.tbrfx_fucked_modulation.Value=100;
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btnRandom_Click(object sender, System.EventArgs e)
 		{
 			// Seeding from the tick count gives a different set of values on each click;
 			// Next(1,100) gives 1 to 99, so random never switches an effect fully off or sets it

@@ -138,7 +138,7 @@ namespace glitchUI.Tests
 				AssertEffects(form,v => v==0);
 				Click(form,"btnAllOn");
 				AssertEffects(form,v => v==100);
-				Click(form,"button1");
+				Click(form,"btnRandom");
 				AssertEffects(form,v => v>=1 && v<=99);
 			}
 		}
