@@ -1486,12 +1486,12 @@ namespace glitchUI
 			return line;
 		}
 
-		private void SafeStringToFile(string path,string stringToSafe)
+		private void SaveStringToFile(string path,string stringToSave)
 		{
 			// FileMode.Create overwrites the previous config on each run.
 			Stream		stream = new FileStream(path, FileMode.Create, FileAccess.Write);
 			StreamWriter		writer = new StreamWriter(stream);
-			writer.Write(stringToSafe);
+			writer.Write(stringToSave);
 			writer.Close();
 			stream.Close();
 		}
@@ -1588,7 +1588,7 @@ namespace glitchUI
 			sb.Replace(GlitchSettings.GetGlitchConfigTag(GlitchSettings.GlitchConfigTags.fx_triplet.ToString()),_glitchSettings.fx_triplet.ToString());
 			// The config is written before the tool starts, so the tool reads the settings in
 			// effect when Run was clicked.
-			SafeStringToFile(_appDir+"\\glitch.cfg",sb.ToString());
+			SaveStringToFile(_appDir+"\\glitch.cfg",sb.ToString());
 		}
 
 		private void tbrWetDry_ValueChanged(object sender, System.EventArgs e)
