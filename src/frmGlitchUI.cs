@@ -1478,12 +1478,12 @@ namespace glitchUI
 			// characters reach the config unchanged.
 			StreamReader	reader = new StreamReader(stream, System.Text.Encoding.UTF8);
 
-			string		line;
+			string		text;
 
-			line = reader.ReadToEnd();
+			text = reader.ReadToEnd();
 			stream.Close();
 			
-			return line;
+			return text;
 		}
 
 		private void SaveStringToFile(string path,string stringToSave)
