@@ -9,15 +9,15 @@ using static glitchUI.Tests.FormHelpers;
 namespace glitchUI.Tests
 {
 	/// <summary>
-	/// The jobs of the window that need no other program: start, Browse, the settings, All On,
+	/// What the window does without another program: start, Browse, the settings, All On,
 	/// All Off and Rnd, presets, About.
 	/// </summary>
-	public class FormJobTests : IDisposable
+	public class FormTests : IDisposable
 	{
 		static readonly string[] Effects=Enum.GetNames(typeof(GlitchSettings.GlitchConfigTags));
 		static readonly string BrowsedFile=Path.Combine(AppDir,"browse.wav");
 
-		public FormJobTests()
+		public FormTests()
 		{
 			File.Delete(PresetsFile);
 		}
