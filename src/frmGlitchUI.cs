@@ -17,12 +17,12 @@ namespace glitchUI
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.TrackBar tbrSlices;
 		private System.Windows.Forms.CheckBox cbSeparateSlices;
-		private System.Windows.Forms.Label lbSlices;
+		private System.Windows.Forms.Label lblSlices;
 		private System.Windows.Forms.Button btnRun;
 		private System.Windows.Forms.TextBox tbOutput;
 		private System.Windows.Forms.Button btnPlay;
 		private System.Windows.Forms.Button btnStop;
-		private System.Windows.Forms.Label lbWetDry;
+		private System.Windows.Forms.Label lblWetDry;
 		private System.Windows.Forms.TrackBar tbrWetDry;
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.Label lblfx_reverse;
@@ -145,13 +145,13 @@ namespace glitchUI
 			this.btnBrowse = new System.Windows.Forms.Button();
 			this.label1 = new System.Windows.Forms.Label();
 			this.tbrSlices = new System.Windows.Forms.TrackBar();
-			this.lbSlices = new System.Windows.Forms.Label();
+			this.lblSlices = new System.Windows.Forms.Label();
 			this.cbSeparateSlices = new System.Windows.Forms.CheckBox();
 			this.btnRun = new System.Windows.Forms.Button();
 			this.tbOutput = new System.Windows.Forms.TextBox();
 			this.btnPlay = new System.Windows.Forms.Button();
 			this.btnStop = new System.Windows.Forms.Button();
-			this.lbWetDry = new System.Windows.Forms.Label();
+			this.lblWetDry = new System.Windows.Forms.Label();
 			this.tbrWetDry = new System.Windows.Forms.TrackBar();
 			this.label3 = new System.Windows.Forms.Label();
 			this.lblfx_reverse = new System.Windows.Forms.Label();
@@ -305,15 +305,15 @@ namespace glitchUI
 			this.tbrSlices.Value = 16;
 			this.tbrSlices.ValueChanged += new System.EventHandler(this.tbrSlices_ValueChanged);
 			// 
-			// lbSlices
+			// lblSlices
 			// 
-			this.lbSlices.BackColor = System.Drawing.SystemColors.Control;
-			this.lbSlices.Location = new System.Drawing.Point(29, 248);
-			this.lbSlices.Name = "lbSlices";
-			this.lbSlices.Size = new System.Drawing.Size(32, 16);
-			this.lbSlices.TabIndex = 5;
-			this.lbSlices.Text = "0";
-			this.lbSlices.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblSlices.BackColor = System.Drawing.SystemColors.Control;
+			this.lblSlices.Location = new System.Drawing.Point(29, 248);
+			this.lblSlices.Name = "lblSlices";
+			this.lblSlices.Size = new System.Drawing.Size(32, 16);
+			this.lblSlices.TabIndex = 5;
+			this.lblSlices.Text = "0";
+			this.lblSlices.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// cbSeparateSlices
 			// 
@@ -367,15 +367,15 @@ namespace glitchUI
 			this.btnStop.Text = "Stop";
 			this.btnStop.Click += new System.EventHandler(this.btnStop_Click);
 			// 
-			// lbWetDry
+			// lblWetDry
 			// 
-			this.lbWetDry.BackColor = System.Drawing.SystemColors.Control;
-			this.lbWetDry.Location = new System.Drawing.Point(93, 248);
-			this.lbWetDry.Name = "lbWetDry";
-			this.lbWetDry.Size = new System.Drawing.Size(32, 16);
-			this.lbWetDry.TabIndex = 14;
-			this.lbWetDry.Text = "0";
-			this.lbWetDry.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblWetDry.BackColor = System.Drawing.SystemColors.Control;
+			this.lblWetDry.Location = new System.Drawing.Point(93, 248);
+			this.lblWetDry.Name = "lblWetDry";
+			this.lblWetDry.Size = new System.Drawing.Size(32, 16);
+			this.lblWetDry.TabIndex = 14;
+			this.lblWetDry.Text = "0";
+			this.lblWetDry.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// tbrWetDry
 			// 
@@ -1253,7 +1253,7 @@ namespace glitchUI
 			this.Controls.Add(this.lblfx_reverse);
 			this.Controls.Add(this.tbrfx_reverse);
 			this.Controls.Add(this.label4);
-			this.Controls.Add(this.lbWetDry);
+			this.Controls.Add(this.lblWetDry);
 			this.Controls.Add(this.tbrWetDry);
 			this.Controls.Add(this.label3);
 			this.Controls.Add(this.btnStop);
@@ -1262,7 +1262,7 @@ namespace glitchUI
 			this.Controls.Add(this.tbFile);
 			this.Controls.Add(this.btnRun);
 			this.Controls.Add(this.cbSeparateSlices);
-			this.Controls.Add(this.lbSlices);
+			this.Controls.Add(this.lblSlices);
 			this.Controls.Add(this.tbrSlices);
 			this.Controls.Add(this.label1);
 			this.Controls.Add(this.btnBrowse);
@@ -1319,7 +1319,7 @@ namespace glitchUI
 		private void tbrSlices_ValueChanged(object sender, System.EventArgs e)
 		{
 			this._glitchSettings.SlicesBeats=this.tbrSlices.Value; 
-			this.lbSlices.Text=tbrSlices.Value.ToString();		
+			this.lblSlices.Text=tbrSlices.Value.ToString();		
 		}
 
 		private void btnRun_Click(object sender, System.EventArgs e)
@@ -1419,9 +1419,9 @@ namespace glitchUI
 		private void frmGlitchUI_Load(object sender, System.EventArgs e)
 		{
 			//slices
-			this.lbSlices.Text=tbrSlices.Value.ToString();
+			this.lblSlices.Text=tbrSlices.Value.ToString();
 			//wetdry
-			this.lbWetDry.Text=tbrWetDry.Value.ToString();
+			this.lblWetDry.Text=tbrWetDry.Value.ToString();
 			
 			// UpdateControls pushes the default GlitchSettings values into the sliders; if one
 			// falls outside a slider's range, setting Value throws.
@@ -1594,7 +1594,7 @@ namespace glitchUI
 		private void tbrWetDry_ValueChanged(object sender, System.EventArgs e)
 		{
 			this._glitchSettings.WetDry=tbrWetDry.Value; 
-			this.lbWetDry.Text=tbrWetDry.Value.ToString();		
+			this.lblWetDry.Text=tbrWetDry.Value.ToString();		
 		}
 
 		private void tbrfx_reverse_ValueChanged(object sender, System.EventArgs e)

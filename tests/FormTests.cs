@@ -62,8 +62,8 @@ namespace glitchUI.Tests
 
 			using(frmGlitchUI form=Open())
 			{
-				Assert.Equal("16",Get<Label>(form,"lbSlices").Text);
-				Assert.Equal("100",Get<Label>(form,"lbWetDry").Text);
+				Assert.Equal("16",Get<Label>(form,"lblSlices").Text);
+				Assert.Equal("100",Get<Label>(form,"lblWetDry").Text);
 				foreach(string effect in Effects)
 					Assert.Equal("100",Get<Label>(form,"lbl"+effect).Text);
 				Assert.Equal(new object[] { "Soft","Hard" },Get<ComboBox>(form,"cmbPresets").Items.Cast<object>());
@@ -107,8 +107,8 @@ namespace glitchUI.Tests
 					Assert.Equal((i+1).ToString(),Get<Label>(form,"lbl"+Effects[i]).Text);
 					Assert.Equal(i+1,(int)Field(settings,Effects[i]));
 				}
-				Assert.Equal("32",Get<Label>(form,"lbSlices").Text);
-				Assert.Equal("40",Get<Label>(form,"lbWetDry").Text);
+				Assert.Equal("32",Get<Label>(form,"lblSlices").Text);
+				Assert.Equal("40",Get<Label>(form,"lblWetDry").Text);
 				Assert.Equal(32,settings.SlicesBeats);
 				Assert.Equal(40,settings.WetDry);
 				Assert.Equal("0110",settings.ShufflePatternMask);
